@@ -18,7 +18,7 @@ namespace TTSVoicePatcher
         internal const string MENU_FICHIER = "Fichier|File";
         internal const string MENU_FICHIER_QUITTER = "Quitter|Quit";
         internal const string MENU_OPTIONS = "Options|Options";
-        internal const string MENU_OPTIONS_GESTION_VOIX = "Ouvrir la fenêtre de gestions des voix de Windows...|Open the Windows voice management window...";
+        internal const string MENU_OPTIONS_GESTION_VOIX = "Ouvrir la fenêtre de gestion des voix de Windows...|Open the Windows voice management window...";
         internal const string MENU_OPTIONS_LANGUE = "Langue|Language";
         internal const string MENU_AIDE_APROPOS = "A propos de...|About...";
 
