@@ -335,8 +335,9 @@ namespace TTSVoicePatcher
                 foreach (string nomCléValeur in cléSource.GetValueNames())
                 {
                     // The value kind is passed along so that strings, expandable strings and
-                    // numbers keep their registry type in the copy.
-                    cléCible.SetValue(nomCléValeur, cléSource.GetValue(nomCléValeur), cléSource.GetValueKind(nomCléValeur));
+                    // numbers keep their registry type in the copy; expandable strings are read
+                    // unexpanded so that they keep their %variables%.
+                    cléCible.SetValue(nomCléValeur, cléSource.GetValue(nomCléValeur, null, RegistryValueOptions.DoNotExpandEnvironmentNames), cléSource.GetValueKind(nomCléValeur));
                 }
                 foreach (string nomSousCléVoix in cléSource.GetSubKeyNames())
                 {
