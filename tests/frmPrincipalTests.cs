@@ -6,7 +6,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Text.RegularExpressions;
+
 using System.Windows.Forms;
 using Xunit;
 
@@ -127,6 +127,114 @@ namespace TTSVoicePatcher.Tests
             Assert.Contains("TTSVoicePatcher v", textes[0]);
             Assert.Contains("The left view lists", textes[0]);
             Assert.Contains("The right view lists", textes[0]);
+        }
+        [Fact]
+        public void Copie_CopieUneVoixEnRoseEtRefuseLesAutres()
+        {
+            this.Ouvrir();
+            ListView lvwVoix1 = this.Trouver<ListView>("lvwVoix1");
+            ListView lvwVoix2 = this.Trouver<ListView>("lvwVoix2");
+            Assert.Empty(this.DoubleCliquer(lvwVoix1, "Microsoft Paul"));
+            using (RegistryKey source = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Speech_OneCore\Voices\Tokens\MSTTS_V110_frFR_PaulM"))
+            using (RegistryKey cible = Registry.LocalMachine.OpenSubKey(CLE_VOICES + @"\TTS_MS_fr-FR_Paul_11.0"))
+            {
+                foreach (string nom in source.GetValueNames())
+                {
+                    Assert.Equal(source.GetValueKind(nom), cible.GetValueKind(nom));
+                    Assert.Equal(source.GetValue(nom, null, RegistryValueOptions.DoNotExpandEnvironmentNames), cible.GetValue(nom, null, RegistryValueOptions.DoNotExpandEnvironmentNames));
+                }
+                Assert.Equal("Microsoft Paul", cible.OpenSubKey("Attributes").GetValue("Name"));
+            }
+            Assert.Equal(3, lvwVoix2.VirtualListSize);
+            Assert.NotEqual(Color.Magenta, Couleur(lvwVoix1, "Microsoft Paul"));
+            // Une voix qui n'est pas en rose n'est pas copiée
+            List<string> messages = this.DoubleCliquer(lvwVoix1, "Microsoft Hortense");
+            Assert.StartsWith("Operation not allowed", Assert.Single(messages));
+            Assert.Equal(3, Registry.LocalMachine.OpenSubKey(CLE_VOICES).SubKeyCount);
+            Assert.Equal(3, lvwVoix2.VirtualListSize);
+        }
+
+        [Fact]
+        public void Suppression_DemandeConfirmationPourUneVoixAbsenteDeGauche()
+        {
+            this.Ouvrir();
+            ListView lvwVoix2 = this.Trouver<ListView>("lvwVoix2");
+            Assert.Empty(this.DoubleCliquer(lvwVoix2, "Microsoft Hortense Desktop"));
+            Assert.Null(Registry.LocalMachine.OpenSubKey(CLE_VOICES + @"\TTS_MS_FR-FR_HORTENSE_11.0"));
+            Assert.Equal(1, lvwVoix2.VirtualListSize);
+            Assert.Single(this.DoubleCliquer(lvwVoix2, "Microsoft David Desktop", DialogResult.No));
+            Assert.NotNull(Registry.LocalMachine.OpenSubKey(CLE_VOICES + @"\TTS_MS_EN-US_DAVID_11.0"));
+            Assert.Equal(1, lvwVoix2.VirtualListSize);
+            Assert.StartsWith("Warning, this voice", Assert.Single(this.DoubleCliquer(lvwVoix2, "Microsoft David Desktop", DialogResult.Yes)));
+            Assert.Null(Registry.LocalMachine.OpenSubKey(CLE_VOICES + @"\TTS_MS_EN-US_DAVID_11.0"));
+            Assert.Equal(0, lvwVoix2.VirtualListSize);
+        }
+
+        [Fact]
+        public void Langue_RetraduitMenusColonnesEtGenres()
+        {
+            this.Ouvrir();
+            ListView lvwVoix1 = this.Trouver<ListView>("lvwVoix1");
+            Func<string> genreHortense = () => Enumerable.Range(0, lvwVoix1.VirtualListSize).Select(i => lvwVoix1.Items[i]).First(l => l.SubItems[1].Text == "Microsoft Hortense").SubItems[2].Text;
+            ToolStripMenuItem mnuOptionsLangue = this.Menu("mnuOptions", "mnuOptionsLangue");
+            this.Menu("mnuOptions", "mnuOptionsLangue", "mnuOptionsLangueFrançais").PerformClick();
+            Assert.Equal("Fichier", this.Menu("mnuFichier").Text);
+            Assert.Equal("Quitter", this.Menu("mnuFichier", "mnuFichierQuitter").Text);
+            Assert.Equal("Voix", this.Trouver<ListView>("lvwVoix2").Columns[1].Text);
+            Assert.Equal("Femme", genreHortense());
+            mnuOptionsLangue.ShowDropDown();
+            Assert.True(this.Menu("mnuOptions", "mnuOptionsLangue", "mnuOptionsLangueFrançais").Checked);
+            mnuOptionsLangue.HideDropDown();
+            this.Menu("mnuOptions", "mnuOptionsLangue", "mnuOptionsLangueEnglish").PerformClick();
+            Assert.Equal("File", this.Menu("mnuFichier").Text);
+            Assert.Equal("Language", mnuOptionsLangue.Text);
+            Assert.Equal("Voice", lvwVoix1.Columns[1].Text);
+            Assert.Equal("Female", genreHortense());
+            mnuOptionsLangue.ShowDropDown();
+            Assert.True(this.Menu("mnuOptions", "mnuOptionsLangue", "mnuOptionsLangueEnglish").Checked);
+            Assert.False(this.Menu("mnuOptions", "mnuOptionsLangue", "mnuOptionsLangueFrançais").Checked);
+        }
+
+        [Fact]
+        public void ClésAbsentes_AfficheLErreurPuisFerme()
+        {
+            Registry.LocalMachine.DeleteSubKeyTree(CLE_VOICES);
+            List<string> messages = Répondre(DialogResult.OK, () => this.mFiche = new frmPrincipal());
+            Assert.StartsWith("Registry keys describing the voices", Assert.Single(messages));
+            this.mFiche.Show();
+            Application.DoEvents();
+            Assert.True(this.mFiche.IsDisposed);
+        }
+
+        [Fact]
+        public void GestionVoix_LanceLaPageDesParamètresOuAfficheLErreur()
+        {
+            this.Ouvrir();
+            string dossier = Path.Combine(mDossierRegistre, "bin");
+            string marqueur = Path.Combine(dossier, "ouverte");
+            Directory.CreateDirectory(dossier);
+            File.WriteAllText(Path.Combine(dossier, "ms-settings:speech"), $"#!/bin/sh\ntouch '{marqueur}'\n");
+            System.Diagnostics.Process.Start("chmod", $"+x '{dossier}/ms-settings:speech'").WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            try
+            {
+                Environment.SetEnvironmentVariable("PATH", dossier + ":" + path);
+                Assert.Empty(Répondre(DialogResult.OK, () => this.Menu("mnuOptions", "mnuOptionsGestionVoix").PerformClick()));
+                Assert.True(System.Threading.SpinWait.SpinUntil(() => File.Exists(marqueur), 5000));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+            }
+            Assert.Single(Répondre(DialogResult.OK, () => this.Menu("mnuOptions", "mnuOptionsGestionVoix").PerformClick()));
+        }
+
+        [Fact]
+        public void Quitter_FermeLaFenêtre()
+        {
+            this.Ouvrir();
+            this.Menu("mnuFichier", "mnuFichierQuitter").PerformClick();
+            Assert.True(this.mFiche.IsDisposed);
         }
         #endregion Tests
     }
