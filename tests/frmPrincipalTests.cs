@@ -3,10 +3,10 @@ using Microsoft.Win32;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-
 using System.Windows.Forms;
 using Xunit;
 
@@ -40,11 +40,10 @@ namespace TTSVoicePatcher.Tests
 
         public void Dispose() { this.mFiche?.Dispose(); }
 
-        private frmPrincipal Ouvrir()
+        private void Ouvrir()
         {
             this.mFiche = new frmPrincipal();
             this.mFiche.Show();
-            return this.mFiche;
         }
         #endregion Préparation
 
@@ -91,16 +90,16 @@ namespace TTSVoicePatcher.Tests
         /// </summary>
         private List<string> DoubleCliquer(ListView lvw, string nomVoix, DialogResult réponse = DialogResult.OK)
         {
-            int index = Enumerable.Range(0, lvw.VirtualListSize).First(i => lvw.Items[i].SubItems[1].Text == nomVoix);
+            int index = Ligne(lvw, nomVoix).Index;
             lvw.SelectedIndices.Clear();
             lvw.SelectedIndices.Add(index);
             MethodInfo onDoubleClick = typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance);
             return Répondre(réponse, () => onDoubleClick.Invoke(lvw, new object[] { EventArgs.Empty }));
         }
 
-        private static Color Couleur(ListView lvw, string nomVoix)
+        private static ListViewItem Ligne(ListView lvw, string nomVoix)
         {
-            return Enumerable.Range(0, lvw.VirtualListSize).Select(i => lvw.Items[i]).First(l => l.SubItems[1].Text == nomVoix).ForeColor;
+            return Enumerable.Range(0, lvw.VirtualListSize).Select(i => lvw.Items[i]).First(l => l.SubItems[1].Text == nomVoix);
         }
         #endregion Utilitaires
 
@@ -112,10 +111,38 @@ namespace TTSVoicePatcher.Tests
             ListView lvwVoix1 = this.Trouver<ListView>("lvwVoix1");
             Assert.Equal(3, lvwVoix1.VirtualListSize);
             Assert.Equal(2, this.Trouver<ListView>("lvwVoix2").VirtualListSize);
-            Assert.NotEqual(Color.Magenta, Couleur(lvwVoix1, "Microsoft Hortense"));
-            Assert.Equal(Color.Magenta, Couleur(lvwVoix1, "Microsoft Paul"));
-            Assert.Equal(Color.Magenta, Couleur(lvwVoix1, "Microsoft Zira"));
+            Assert.NotEqual(Color.Magenta, Ligne(lvwVoix1, "Microsoft Hortense").ForeColor);
+            Assert.Equal(Color.Magenta, Ligne(lvwVoix1, "Microsoft Paul").ForeColor);
+            Assert.Equal(Color.Magenta, Ligne(lvwVoix1, "Microsoft Zira").ForeColor);
             Assert.Matches(@"^TTSVoicePatcher v\d+\.\d+(\.\d{1,2})?$", this.mFiche.Text);
+        }
+
+        [Fact]
+        public void Démarrage_LaLangueSuitLaCultureDeLInterface()
+        {
+            CultureInfo culture = CultureInfo.CurrentUICulture;
+            string menuFichier = null;
+            try
+            {
+                CultureInfo.CurrentUICulture = new CultureInfo("fr-CA");
+                using (Timer minuterie = new Timer { Interval = 100 })
+                {
+                    // Fermer la fenêtre principale que Program.Main a lancée
+                    minuterie.Tick += (s, e) =>
+                    {
+                        Form fiche = Application.OpenForms.Cast<Form>().First();
+                        menuFichier = fiche.MainMenuStrip.Items["mnuFichier"].Text;
+                        fiche.Close();
+                    };
+                    minuterie.Start();
+                    typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+                }
+            }
+            finally
+            {
+                CultureInfo.CurrentUICulture = culture;
+            }
+            Assert.Equal("Fichier", menuFichier);
         }
 
         [Fact]
@@ -128,6 +155,7 @@ namespace TTSVoicePatcher.Tests
             Assert.Contains("The left view lists", textes[0]);
             Assert.Contains("The right view lists", textes[0]);
         }
+
         [Fact]
         public void Copie_CopieUneVoixEnRoseEtRefuseLesAutres()
         {
@@ -146,7 +174,7 @@ namespace TTSVoicePatcher.Tests
                 Assert.Equal("Microsoft Paul", cible.OpenSubKey("Attributes").GetValue("Name"));
             }
             Assert.Equal(3, lvwVoix2.VirtualListSize);
-            Assert.NotEqual(Color.Magenta, Couleur(lvwVoix1, "Microsoft Paul"));
+            Assert.NotEqual(Color.Magenta, Ligne(lvwVoix1, "Microsoft Paul").ForeColor);
             // Une voix qui n'est pas en rose n'est pas copiée
             List<string> messages = this.DoubleCliquer(lvwVoix1, "Microsoft Hortense");
             Assert.StartsWith("Operation not allowed", Assert.Single(messages));
@@ -175,13 +203,12 @@ namespace TTSVoicePatcher.Tests
         {
             this.Ouvrir();
             ListView lvwVoix1 = this.Trouver<ListView>("lvwVoix1");
-            Func<string> genreHortense = () => Enumerable.Range(0, lvwVoix1.VirtualListSize).Select(i => lvwVoix1.Items[i]).First(l => l.SubItems[1].Text == "Microsoft Hortense").SubItems[2].Text;
             ToolStripMenuItem mnuOptionsLangue = this.Menu("mnuOptions", "mnuOptionsLangue");
             this.Menu("mnuOptions", "mnuOptionsLangue", "mnuOptionsLangueFrançais").PerformClick();
             Assert.Equal("Fichier", this.Menu("mnuFichier").Text);
             Assert.Equal("Quitter", this.Menu("mnuFichier", "mnuFichierQuitter").Text);
             Assert.Equal("Voix", this.Trouver<ListView>("lvwVoix2").Columns[1].Text);
-            Assert.Equal("Femme", genreHortense());
+            Assert.Equal("Femme", Ligne(lvwVoix1, "Microsoft Hortense").SubItems[2].Text);
             mnuOptionsLangue.ShowDropDown();
             Assert.True(this.Menu("mnuOptions", "mnuOptionsLangue", "mnuOptionsLangueFrançais").Checked);
             mnuOptionsLangue.HideDropDown();
@@ -189,7 +216,7 @@ namespace TTSVoicePatcher.Tests
             Assert.Equal("File", this.Menu("mnuFichier").Text);
             Assert.Equal("Language", mnuOptionsLangue.Text);
             Assert.Equal("Voice", lvwVoix1.Columns[1].Text);
-            Assert.Equal("Female", genreHortense());
+            Assert.Equal("Female", Ligne(lvwVoix1, "Microsoft Hortense").SubItems[2].Text);
             mnuOptionsLangue.ShowDropDown();
             Assert.True(this.Menu("mnuOptions", "mnuOptionsLangue", "mnuOptionsLangueEnglish").Checked);
             Assert.False(this.Menu("mnuOptions", "mnuOptionsLangue", "mnuOptionsLangueFrançais").Checked);
