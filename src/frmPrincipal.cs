@@ -18,8 +18,13 @@ namespace TTSVoicePatcher
             // gives "v1.2.3" while 1.2.7345 gives "v1.2".
             this.Text = $"{ Application.ProductName} v{version.Major }.{version.Minor}{((version.Build.ToString().Length <= 2) ? $".{version.Build}" : "") }";
             // Both key trees must exist; otherwise neither list is filled and the form closes once
-            // loaded.
-            if ((Registry.LocalMachine.OpenSubKey(CLE_VOICES_ONECORE) != null) && (Registry.LocalMachine.OpenSubKey(CLE_VOICES) != null))
+            // loaded. The keys are opened only for that test, and closed at once.
+            RegistryKey cléVoicesOneCore = Registry.LocalMachine.OpenSubKey(CLE_VOICES_ONECORE);
+            RegistryKey cléVoices = Registry.LocalMachine.OpenSubKey(CLE_VOICES);
+            bool clésTrouvées = (cléVoicesOneCore != null) && (cléVoices != null);
+            cléVoicesOneCore?.Close();
+            cléVoices?.Close();
+            if (clésTrouvées)
             {
                 this.mlstSpeechOneCore = this.ExtraireListeVoix(CLE_VOICES_ONECORE);
                 this.mlstSpeech = this.ExtraireListeVoix(CLE_VOICES);
@@ -342,8 +347,8 @@ namespace TTSVoicePatcher
                 foreach (string nomSousCléVoix in cléSource.GetSubKeyNames())
                 {
                     using (RegistryKey cléSousVoixSource = cléSource.OpenSubKey(nomSousCléVoix, false))
+                    using (RegistryKey cléSousVoixCible = cléCible.CreateSubKey(nomSousCléVoix))
                     {
-                        RegistryKey cléSousVoixCible = cléCible.CreateSubKey(nomSousCléVoix);
                         // Appel récursif
                         result = this.CopierClé(cléSousVoixSource, cléSousVoixCible);
                     }
