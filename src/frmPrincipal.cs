@@ -197,7 +197,7 @@ namespace TTSVoicePatcher
                                     if (this.CopierClé(cléVoixOneCore, cléVoixSpeechCible))
                                     {
                                         // Ajouter la nouvelle voix dans la liste des voix installées
-                                        Voix voixSpeechInstallée = new Voix($@"{voixOneCore.Nom}", voixOneCore.Genre, voixOneCore.Langue, voixOneCore.Emplacement, voixOneCore.Version, $@"{CLE_VOICES}\{nomCléCible}");
+                                        Voix voixSpeechInstallée = new Voix(voixOneCore.Nom, voixOneCore.Genre, voixOneCore.Langue, voixOneCore.Emplacement, voixOneCore.Version, $@"{CLE_VOICES}\{nomCléCible}");
                                         // The list is updated only after a full copy so that it
                                         // reflects what the registry now holds; a failed copy may
                                         // still leave a partial key behind.
